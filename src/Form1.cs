@@ -694,9 +694,18 @@ namespace I7k_do
         {
             uint num;
             uint lastError;
-            int num2 = Conversions.ToInteger(this.txtAddress.Text);
-            int num3 = Conversions.ToInteger(this.txtChannel.Text);
-            bool flag = PAC_IO.WriteDO((hPort), PAC_IO.PAC_REMOTE_IO(num2), num3, Convert.ToUInt32(this.txtWriteData.Text, 0x10));
+            bool flag;
+            try
+            {
+                int num2 = Conversions.ToInteger(this.txtAddress.Text);
+                int num3 = Conversions.ToInteger(this.txtChannel.Text);
+                flag = PAC_IO.WriteDO((hPort), PAC_IO.PAC_REMOTE_IO(num2), num3, Convert.ToUInt32(this.txtWriteData.Text, 0x10));
+            }
+            catch (Exception ex) when (ex is InvalidCastException || ex is FormatException || ex is OverflowException || ex is ArgumentException)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             if (!flag)
             {
                 num = ErrHandling.GetLastError();
@@ -710,9 +719,18 @@ namespace I7k_do
         {
             uint num;
             uint lastError;
-            int num2 = Conversions.ToInteger(this.txtAddress.Text);
-            int num3 = Conversions.ToInteger(this.txtChannel.Text);
-            bool flag = PAC_IO.WriteDO_MF((hPort), PAC_IO.PAC_REMOTE_IO(num2), num3, Convert.ToUInt32(this.txtWriteData.Text, 0x10));
+            bool flag;
+            try
+            {
+                int num2 = Conversions.ToInteger(this.txtAddress.Text);
+                int num3 = Conversions.ToInteger(this.txtChannel.Text);
+                flag = PAC_IO.WriteDO_MF((hPort), PAC_IO.PAC_REMOTE_IO(num2), num3, Convert.ToUInt32(this.txtWriteData.Text, 0x10));
+            }
+            catch (Exception ex) when (ex is InvalidCastException || ex is FormatException || ex is OverflowException || ex is ArgumentException)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             if (!flag)
             {
                 num = ErrHandling.GetLastError();

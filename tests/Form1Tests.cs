@@ -58,6 +58,7 @@ namespace I7k_do.Tests
         public void WriteDOSendsTheAtCommand()
         {
             Form1 form = Open("2");
+            Assert.Equal("MessageBox", Write(form, form.btnWrite).Trim());
             form.txtChannel.Text = "8";
             form.txtWriteData.Text = "A5";
             Assert.Equal("COM2 @01A5 -> DO 0xA5", Write(form, form.btnWrite).Trim());
@@ -69,6 +70,8 @@ namespace I7k_do.Tests
         {
             Form1 form = Open("3");
             form.txtChannel.Text = "8";
+            form.txtWriteData.Text = "G";
+            Assert.Equal("MessageBox", Write(form, form.Button1).Trim());
             form.txtWriteData.Text = "3C";
             Assert.Equal("COM3 #01003C -> DO 0x3C", Write(form, form.Button1).Trim());
             form.Close();
