@@ -679,6 +679,12 @@ namespace I7k_do
         private void btnOpen_Click(object sender, EventArgs e)
         {
             this.hPort = UART.Open("COM" + this.cmbPort.Text + "," + this.txtBuadRate.Text);
+            if (this.hPort == new IntPtr(-1))
+            {
+                uint lastError = ErrHandling.GetLastError();
+                MessageBox.Show(((ErrCode)lastError).ToString() + "\nError Code: 0x" + lastError.ToString("X"));
+                return;
+            }
             this.btnOpen.Enabled = false;
             this.btnClose.Enabled = true;
         }

@@ -89,7 +89,7 @@ namespace I7k_do.Tests
             form.btnClose.PerformClick();
 
             form.cmbPort.Text = "";
-            form.btnOpen.PerformClick();
+            Write(form, form.btnOpen);
             Assert.Equal("MessageBox", Write(form, form.Button1).Trim());
             Assert.Equal("InvalidHandle", ((ErrCode)ErrHandling.GetLastError()).ToString());
             form.Close();
