@@ -698,51 +698,43 @@ namespace I7k_do
 
         private void btnWrite_Click(object sender, EventArgs e)
         {
-            uint num;
-            uint lastError;
-            bool flag;
+            bool written;
             try
             {
-                int num2 = Conversions.ToInteger(this.txtAddress.Text);
-                int num3 = Conversions.ToInteger(this.txtChannel.Text);
-                flag = PAC_IO.WriteDO((hPort), PAC_IO.PAC_REMOTE_IO(num2), num3, Convert.ToUInt32(this.txtWriteData.Text, 0x10));
+                int address = Conversions.ToInteger(this.txtAddress.Text);
+                int channel = Conversions.ToInteger(this.txtChannel.Text);
+                written = PAC_IO.WriteDO(hPort, PAC_IO.PAC_REMOTE_IO(address), channel, Convert.ToUInt32(this.txtWriteData.Text, 16));
             }
             catch (Exception ex) when (ex is InvalidCastException || ex is FormatException || ex is OverflowException || ex is ArgumentException)
             {
                 MessageBox.Show(ex.Message);
                 return;
             }
-            if (!flag)
+            if (!written)
             {
-                num = ErrHandling.GetLastError();
-                lastError = num;
-                string[] textArray = new string[] { ((ErrCode)lastError).ToString(), "\nError Code: 0x", (lastError).ToString("X") };
-                MessageBox.Show(String.Concat(textArray));
+                uint lastError = ErrHandling.GetLastError();
+                MessageBox.Show(((ErrCode)lastError).ToString() + "\nError Code: 0x" + lastError.ToString("X"));
             }
         }
 
         private void Button1_Click(object sender, EventArgs e)
         {
-            uint num;
-            uint lastError;
-            bool flag;
+            bool written;
             try
             {
-                int num2 = Conversions.ToInteger(this.txtAddress.Text);
-                int num3 = Conversions.ToInteger(this.txtChannel.Text);
-                flag = PAC_IO.WriteDO_MF((hPort), PAC_IO.PAC_REMOTE_IO(num2), num3, Convert.ToUInt32(this.txtWriteData.Text, 0x10));
+                int address = Conversions.ToInteger(this.txtAddress.Text);
+                int channel = Conversions.ToInteger(this.txtChannel.Text);
+                written = PAC_IO.WriteDO_MF(hPort, PAC_IO.PAC_REMOTE_IO(address), channel, Convert.ToUInt32(this.txtWriteData.Text, 16));
             }
             catch (Exception ex) when (ex is InvalidCastException || ex is FormatException || ex is OverflowException || ex is ArgumentException)
             {
                 MessageBox.Show(ex.Message);
                 return;
             }
-            if (!flag)
+            if (!written)
             {
-                num = ErrHandling.GetLastError();
-                lastError = num;
-                string[] textArray = new string[] { ((ErrCode)lastError).ToString(), "\nError Code: 0x", (lastError).ToString("X") };
-                MessageBox.Show(String.Concat(textArray));
+                uint lastError = ErrHandling.GetLastError();
+                MessageBox.Show(((ErrCode)lastError).ToString() + "\nError Code: 0x" + lastError.ToString("X"));
             }
         }
 
