@@ -370,15 +370,15 @@ namespace I7k_do
             [MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnOpen_Click);
+                EventHandler handler = new EventHandler(this.btnOpen_Click);
                 if (_btnOpen != null)
                 {
-                    _btnOpen.Click -= value2;
+                    _btnOpen.Click -= handler;
                 }
                 _btnOpen = value;
                 if (_btnOpen != null)
                 {
-                    _btnOpen.Click += value2;
+                    _btnOpen.Click += handler;
                 }
             }
         }
@@ -505,15 +505,15 @@ namespace I7k_do
             [MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnClose_Click);
+                EventHandler handler = new EventHandler(this.btnClose_Click);
                 if (_btnClose != null)
                 {
-                    _btnClose.Click -= value2;
+                    _btnClose.Click -= handler;
                 }
                 _btnClose = value;
                 if (_btnClose != null)
                 {
-                    _btnClose.Click += value2;
+                    _btnClose.Click += handler;
                 }
             }
         }
@@ -542,15 +542,15 @@ namespace I7k_do
             [MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnWrite_Click);
+                EventHandler handler = new EventHandler(this.btnWrite_Click);
                 if (_btnWrite != null)
                 {
-                    _btnWrite.Click -= value2;
+                    _btnWrite.Click -= handler;
                 }
                 _btnWrite = value;
                 if (_btnWrite != null)
                 {
-                    _btnWrite.Click += value2;
+                    _btnWrite.Click += handler;
                 }
             }
         }
@@ -649,15 +649,15 @@ namespace I7k_do
             [MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = new EventHandler(this.Button1_Click);
+                EventHandler handler = new EventHandler(this.Button1_Click);
                 if (_Button1 != null)
                 {
-                    _Button1.Click -= value2;
+                    _Button1.Click -= handler;
                 }
                 _Button1 = value;
                 if (_Button1 != null)
                 {
-                    _Button1.Click += value2;
+                    _Button1.Click += handler;
                 }
             }
         }
