@@ -681,8 +681,7 @@ namespace I7k_do
             this.hPort = UART.Open("COM" + this.cmbPort.Text + "," + this.txtBuadRate.Text);
             if (this.hPort == new IntPtr(-1))
             {
-                uint lastError = ErrHandling.GetLastError();
-                MessageBox.Show(((ErrCode)lastError).ToString() + "\nError Code: 0x" + lastError.ToString("X"));
+                ShowLastError();
                 return;
             }
             this.btnOpen.Enabled = false;
@@ -712,8 +711,7 @@ namespace I7k_do
             }
             if (!written)
             {
-                uint lastError = ErrHandling.GetLastError();
-                MessageBox.Show(((ErrCode)lastError).ToString() + "\nError Code: 0x" + lastError.ToString("X"));
+                ShowLastError();
             }
         }
 
@@ -733,9 +731,15 @@ namespace I7k_do
             }
             if (!written)
             {
-                uint lastError = ErrHandling.GetLastError();
-                MessageBox.Show(((ErrCode)lastError).ToString() + "\nError Code: 0x" + lastError.ToString("X"));
+                ShowLastError();
             }
+        }
+
+        /// <summary>Shows the name and hex code of PACNET's last error.</summary>
+        private static void ShowLastError()
+        {
+            uint lastError = ErrHandling.GetLastError();
+            MessageBox.Show(((ErrCode)lastError).ToString() + "\nError Code: 0x" + lastError.ToString("X"));
         }
 
     }
